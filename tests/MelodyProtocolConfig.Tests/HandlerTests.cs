@@ -1,0 +1,69 @@
+namespace MelodyProtocolConfig.Tests
+{
+    using System;
+    using System.IO;
+    using System.Reflection;
+    using System.Threading;
+    using Microsoft.Win32;
+    using Xunit;
+
+    [Collection("registry")]
+    public class HandlerTests : IDisposable
+    {
+        public HandlerTests()
+        {
+            RegistryKey k = Registry.ClassesRoot.CreateSubKey(@"melody\shell\open\command");
+            k.SetValue("document", "\"/usr/bin/touch\" \"%1.opened\"");
+            k.Close();
+        }
+
+        public void Dispose()
+        {
+            Registry.ClassesRoot.DeleteSubKeyTree("melody", false);
+        }
+
+        private static readonly Type Program = typeof(fmrMain).Assembly.GetType("MelodyProtocolConfig.Program");
+
+        private static void Main(string url)
+        {
+            Program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { new[] { url } });
+        }
+
+        private static bool WaitFor(string path)
+        {
+            for (int i = 0; i < 50 && !File.Exists(path); i++)
+            {
+                Thread.Sleep(100);
+            }
+            return File.Exists(path);
+        }
+
+        [Fact]
+        public void Url_OpensTheDecodedFileInTheRegisteredProgram()
+        {
+            string file = @"C:\docs\report 2024.pdf";
+            File.WriteAllText(file, "");
+            try
+            {
+                Main("melody:document//C:/docs/report%202024.pdf");
+
+                Assert.True(WaitFor(file + ".opened"));
+            }
+            finally
+            {
+                File.Delete(file);
+                File.Delete(file + ".opened");
+            }
+        }
+
+        [Fact]
+        public void FileName_WithoutDriveIsAUncPath()
+        {
+            string fileName = (string)Program.GetMethod("GetFileName", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { "melody:document//server/share/x.pdf" });
+
+            Assert.Equal(@"\\server\share\x.pdf", fileName);
+        }
+    }
+}
