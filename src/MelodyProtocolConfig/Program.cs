@@ -116,7 +116,7 @@ namespace MelodyProtocolConfig
             }
             else
             {
-                _log.Error("No values defined for the command '{0}'.", fullCommand);
+                _log.Error("No values defined for the command '{0}'.", commandName);
             }
         }
 

@@ -65,5 +65,32 @@ namespace MelodyProtocolConfig.Tests
 
             Assert.Equal(@"\\server\share\x.pdf", fileName);
         }
+
+        [Fact]
+        public void RefusedUrls_StartNothingAndAreLogged()
+        {
+            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", DateTime.Now.ToString("yyyy-MM-dd") + ".log");
+            File.Delete(log);
+            string file = @"C:\docs\here.pdf";
+            File.WriteAllText(file, "");
+            try
+            {
+                Main("melody:document//C:/docs/missing.pdf");
+                Main("melody:photo//C:/docs/here.pdf");
+
+                Thread.Sleep(500);
+                Assert.False(File.Exists(@"C:\docs\missing.pdf.opened"));
+                Assert.False(File.Exists(file + ".opened"));
+                string text = File.ReadAllText(log);
+                Assert.Contains("Execute command: melody:document//C:/docs/missing.pdf", text);
+                Assert.Contains(@"File 'C:\docs\missing.pdf' not found.", text);
+                Assert.Contains("FATAL", text);
+                Assert.Contains("System.NullReferenceException", text);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
