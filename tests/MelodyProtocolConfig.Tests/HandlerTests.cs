@@ -10,6 +10,8 @@ namespace MelodyProtocolConfig.Tests
     [Collection("registry")]
     public class HandlerTests : IDisposable
     {
+        private static readonly Type Program = typeof(fmrMain).Assembly.GetType("MelodyProtocolConfig.Program");
+
         public HandlerTests()
         {
             RegistryKey k = Registry.ClassesRoot.CreateSubKey(@"melody\shell\open\command");
@@ -21,8 +23,6 @@ namespace MelodyProtocolConfig.Tests
         {
             Registry.ClassesRoot.DeleteSubKeyTree("melody", false);
         }
-
-        private static readonly Type Program = typeof(fmrMain).Assembly.GetType("MelodyProtocolConfig.Program");
 
         private static void Main(string url)
         {
