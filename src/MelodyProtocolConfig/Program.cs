@@ -54,9 +54,10 @@ namespace MelodyProtocolConfig
             RegistryKey k = Registry.ClassesRoot.OpenSubKey(@"melody\shell\open\command");
             if (k != null)
             {
-                fullCommand = k.GetValue(commandName).ToString();
+                fullCommand = k.GetValue(commandName, string.Empty).ToString();
 
                 fullCommand = fullCommand.Replace("%1", fileName);
+                k.Close();
             }
             else
             {

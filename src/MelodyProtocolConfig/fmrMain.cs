@@ -224,7 +224,7 @@ namespace MelodyProtocolConfig
             {
                 if (rbCurrentUser.Checked)
                 {
-                    return Registry.CurrentUser;
+                    return Registry.CurrentUser.CreateSubKey(@"Software\Classes");
                 }
 
                 return Registry.ClassesRoot;

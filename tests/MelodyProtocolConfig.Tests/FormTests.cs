@@ -23,7 +23,7 @@ namespace MelodyProtocolConfig.Tests
         {
             form.Dispose();
             Registry.ClassesRoot.DeleteSubKeyTree("melody", false);
-            Registry.CurrentUser.DeleteSubKeyTree("melody", false);
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Classes\melody", false);
         }
 
         private static fmrMain Open()
@@ -101,7 +101,7 @@ namespace MelodyProtocolConfig.Tests
             Fill("/usr/bin/user", "%1", "/usr/bin/user", "%1");
             Field<Button>("btnApplyDoc").PerformClick();
 
-            Assert.Equal("\"/usr/bin/user\" \"%1\"", Registry.CurrentUser.OpenSubKey(CommandKey).GetValue("document"));
+            Assert.Equal("\"/usr/bin/user\" \"%1\"", Registry.CurrentUser.OpenSubKey(@"Software\Classes\" + CommandKey).GetValue("document"));
             Assert.Equal("\"/usr/bin/global\" \"%1\"", Registry.ClassesRoot.OpenSubKey(CommandKey).GetValue("document"));
 
             Field<RadioButton>("rbGlobal").PerformClick();

@@ -84,8 +84,8 @@ namespace MelodyProtocolConfig.Tests
                 string text = File.ReadAllText(log);
                 Assert.Contains("Execute command: melody:document//C:/docs/missing.pdf", text);
                 Assert.Contains(@"File 'C:\docs\missing.pdf' not found.", text);
-                Assert.Contains("FATAL", text);
-                Assert.Contains("System.NullReferenceException", text);
+                Assert.Contains("No values defined for the command 'photo'.", text);
+                Assert.DoesNotContain("FATAL", text);
             }
             finally
             {
