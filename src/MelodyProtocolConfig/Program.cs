@@ -70,12 +70,10 @@ namespace MelodyProtocolConfig
 
                 try
                 {
-                    string tmp = fullCommand;
+                    int nextSep = fullCommand.IndexOf('"', 1) - 1;
 
-                    int nextSep = tmp.IndexOf('"', 1) - 1;
-
-                    startInfo.FileName = tmp.Substring(1, nextSep).Trim();
-                    startInfo.Arguments = tmp.Substring(nextSep + 2).Trim();
+                    startInfo.FileName = fullCommand.Substring(1, nextSep).Trim();
+                    startInfo.Arguments = fullCommand.Substring(nextSep + 2).Trim();
                 }
                 catch (Exception ex)
                 {
