@@ -156,9 +156,7 @@ namespace MelodyProtocolConfig
 
                 try
                 {
-                    string value = "";
-                    
-                    value = "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.FriendlyName) + "\" \"%1\"";
+                    string value = "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.FriendlyName) + "\" \"%1\"";
                     k.SetValue("", value);
 
                     string docValue = @"""" + txtDocPath.Text.Trim() + @""" """ + txtDocArgs.Text.Trim() + @"""";
